@@ -11,6 +11,13 @@ using Xunit;
 // Starts the example host on a fresh prefs file and plays it with the typed commands.
 public class Game
 {
+	// the main menu's buttons, top-left pixels
+	public const string Start = "click 300 300", Store = "click 300 450", RU = "click 1100 300", EN = "click 1100 500", Exit = "click 1100 700";
+	// the right-hand column of the level select and the store
+	public const string Back = "click 1150 70", Arcade = "click 1150 320", Simulation = "click 1150 450";
+	// a profile that has played: the first start's values, no rate prompt
+	public static readonly string[] played = { "NewGame 1", "Money 500", "Weapon1 1", "Weapon2 2", "CurWeapon 2", "IdMMO1 5", "Rating 1" };
+
 	public readonly List<string> log = new List<string>();
 
 	public Game(params string[] prefs)
@@ -40,6 +47,15 @@ public class Game
 	}
 
 	public static bool Shows(string what) { return Drawn(what).Count > 0; }
+
+	// in the level select: scrolls until the wave's section shows, then clicks the wave
+	public Game Wave(int n)
+	{
+		string section = "TextureLevel" + ((n - 1) / 3 + 1);
+		while (Drawn(section)[0].y + 200 > Screen.height) Run("drag 300 600 300 300");
+		Rect s = Drawn(section)[0];
+		return Run("click " + (int)(s.x + s.width * (0.535f + 0.182f * ((n - 1) % 3))) + " " + (int)(s.y + s.height * 0.54f));
+	}
 
 	// a click on the middle of what the last frame drew under that name
 	public Game Click(string what, int index = 0)

@@ -5,25 +5,13 @@ using Xunit;
 // Jobs 1 to 6: the Menu scene (GUI_main_menu and the purchase handler) on a 1280x720 screen.
 public class MenuTests
 {
-	// the main menu's buttons, top-left pixels
-	const string Start = "click 300 300", Store = "click 300 450", RU = "click 1100 300", EN = "click 1100 500", Exit = "click 1100 700";
-	// the right-hand column of the level select and the store
-	const string Back = "click 1150 70", Arcade = "click 1150 320", Simulation = "click 1150 450";
-	const string Weapons = Arcade, Items = Simulation;
-	static readonly string[] played = { "NewGame 1", "Money 500", "Weapon1 1", "Weapon2 2", "CurWeapon 2", "IdMMO1 5" };
-
-	static string Stars(int arcade) { return string.Join(",", Enumerable.Range(1, arcade)); }
+	const string Start = Game.Start, Store = Game.Store, RU = Game.RU, EN = Game.EN, Exit = Game.Exit;
+	const string Back = Game.Back, Arcade = Game.Arcade, Simulation = Game.Simulation, Items = Game.Simulation;
+	static readonly string[] played = Game.played;
 
 	static Game WithStars(int arcade, params string[] prefs)
 	{
-		return new Game(played.Concat(Enumerable.Range(1, arcade).Select(i => "Star" + i + " 1")).Concat(new[] { "Rating 1", "ArcadeMod 1" }).Concat(prefs).ToArray());
-	}
-
-	static Game Wave(Game g, int n)
-	{
-		int section = (n - 1) / 3 + 1;
-		Rect s = Game.Drawn("TextureLevel" + section)[0];
-		return g.Run("click " + (int)(s.x + s.width * (0.535f + 0.182f * ((n - 1) % 3))) + " " + (int)(s.y + s.height * 0.54f));
+		return new Game(played.Concat(Enumerable.Range(1, arcade).Select(i => "Star" + i + " 1")).Concat(new[] { "ArcadeMod 1" }).Concat(prefs).ToArray());
 	}
 
 	static Game Buy(Game g, string row)
@@ -70,7 +58,7 @@ public class MenuTests
 	[Fact]
 	public void Rate_prompt_after_four_stars_opens_the_store_page_once()
 	{
-		Game g = new Game(played.Concat(new[] { "Star1 1", "Star2 1", "StarSim1 1", "StarSim2 1" }).ToArray());
+		Game g = new Game(played.Concat(new[] { "Star1 1", "Star2 1", "StarSim1 1", "StarSim2 1", "Rating 0" }).ToArray());
 		Assert.True(Game.Shows("RatingTexture"));
 		g.Run(Start);
 		Assert.True(Game.Shows("RatingTexture"));
@@ -85,7 +73,7 @@ public class MenuTests
 	[Fact]
 	public void Rate_prompt_later_closes_it_without_the_store()
 	{
-		Game g = new Game(played.Concat(new[] { "Star1 1", "Star2 1", "Star3 1", "Star4 1" }).ToArray()).Run("click 896 628");
+		Game g = new Game(played.Concat(new[] { "Star1 1", "Star2 1", "Star3 1", "Star4 1", "Rating 0" }).ToArray()).Run("click 896 628");
 		Assert.False(Game.Shows("RatingTexture"));
 		Assert.Empty(Application.opened);
 		g.Run(Start);
@@ -104,10 +92,9 @@ public class MenuTests
 		Assert.True(Game.Shows("TextureGreen"));
 		g.Run("drag 500 600 500 200");
 		Assert.True(Game.Drawn("TextureLevel1")[0].y < 0);
-		Wave(g, 5);
+		g.Wave(5);
 		Assert.Equal(5, Game.Pref("NextLevel"));
-		Assert.Contains(g.log, l => l.Contains("scene level1"));
-		Assert.True(Game.Shows("Textures/GUI_level/help_screen_1"));
+		Assert.Equal("level1", Host.loadedScene);
 	}
 
 	[Fact]

@@ -54,7 +54,7 @@ public static class Player
 	public static void Run(string line)
 	{
 		string[] w = line.Trim().Split(' ', 2);
-		float[] n = w.Length > 1 && w[0] != "type" ? w[1].Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(float.Parse).ToArray() : new float[0];
+		float[] n = w.Length > 1 && w[0] != "type" && w[0] != "key" ? w[1].Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(float.Parse).ToArray() : new float[0];
 		switch (w[0])
 		{
 		case "click":

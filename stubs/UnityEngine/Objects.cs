@@ -201,6 +201,7 @@ namespace UnityEngine
 				c.destroyed = true;
 			}
 			foreach (Transform child in o.transform.children.ToList()) Remove(child.gameObject);
+			o.transform.parent?.children.Remove(o.transform);
 			objects.Remove(o);
 		}
 

@@ -198,7 +198,7 @@ public class Game_control : MonoBehaviour {
 			fl_tablet_act=false;
 			fl_bullet_act=false;
 			if(PlayerPrefs.GetInt("ArcadeMod")==1 && fl_test_shot_act==false) fl_test_shot_act=true;
-			else if(PlayerPrefs.GetInt("ArcadeMod")==0)	fl_test_shot_act=true;
+			else if(PlayerPrefs.GetInt("ArcadeMod")==0)	fl_test_shot_act=false;
 
 		}
 
