@@ -28,12 +28,13 @@ public class Game
 		Player.output = TextWriter.Null;
 		Prime31.GoogleIAB.asked.Clear();
 		Application.opened.Clear();
+		UnityEngine.Random.generator = new System.Random(1);
 		Player.Start(file);
 	}
 
 	public Game Run(params string[] commands)
 	{
-		foreach (string c in commands) Player.Run(c);
+		foreach (string c in commands) foreach (string line in c.Split('\n')) Player.Run(line);
 		return this;
 	}
 

@@ -150,7 +150,6 @@ public class LevelTests
 	[InlineData(4)]
 	public void No_wind_on_levels_2_to_4(int level)
 	{
-		UnityEngine.Random.generator = new System.Random(1);
 		Play(level, false);
 		Assert.Equal(0f, Control.Wind_speed);
 		Assert.Equal(0f, Hud("wind_ind").material.mainTextureOffset.y);
@@ -162,8 +161,9 @@ public class LevelTests
 		var seen = new System.Collections.Generic.HashSet<float>();
 		for (int seed = 0; seed < 12; seed++)
 		{
+			Game g = new Game(Game.played);
 			UnityEngine.Random.generator = new System.Random(seed);
-			Play(1, false).Run("frames 300");
+			g.Run(Game.Start, Game.Simulation).Wave(1).Run("frames 300");
 			seen.Add(Control.Wind_speed);
 			Assert.InRange(Control.Wind_speed, -3, 3);
 		}
@@ -181,18 +181,18 @@ public class LevelTests
 	[Fact]
 	public void A_shot_hits_scores_the_ring_removes_the_target_and_recoils()
 	{
-		Game g = Play(1, false, "Tablet 1");
+		Game g = Play(2, false, "Tablet 1");
 		g.Run(Tablet, Fire);
 		Game_control c = Control;
-		Assert.Equal(21, c.count_fire);
+		Assert.Equal(19, c.count_fire);
 		Assert.Contains("Audio/power_1", AudioSource.played);
 		Assert.Equal(7, c.score);
-		Assert.Equal(1, c.count_simple_target);
-		Assert.Equal(1, Targets("Level1"));
+		Assert.Equal(7, c.count_simple_target);
+		Assert.Equal(7, Targets("Level2"));
 		Assert.Equal("TextureScore7", Hud("NewScore").material.mainTexture.name);
 		Assert.True(Hud("NewScore").enabled);
 		Assert.Equal(0.7f, Hud("score3").material.mainTextureOffset.x, 3);
-		Assert.Equal(0.1f, Hud("targets_left2").material.mainTextureOffset.x, 3);
+		Assert.Equal(0.7f, Hud("targets_left2").material.mainTextureOffset.x, 3);
 		Assert.Equal(10f, Aim.position.y, 3);
 		Assert.Equal(2, Host.objects.Count(o => o.name == "Hit(Clone)"));
 		Assert.Single(Host.objects, o => o.name == "Spark(Clone)");

@@ -62,7 +62,7 @@ public class MenuTests
 		Assert.True(Game.Shows("RatingTexture"));
 		g.Run(Start);
 		Assert.True(Game.Shows("RatingTexture"));
-		g.Run("click 448 628");
+		g.Run("click 600 680");
 		Assert.False(Game.Shows("RatingTexture"));
 		Assert.Contains(Application.opened, u => u.Contains("SniperPREMIUM"));
 		Assert.Equal(1, Game.Pref("Rating"));

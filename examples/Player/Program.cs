@@ -12,7 +12,11 @@ public static class Player
 
 	public static void Main(string[] args)
 	{
-		for (int a = 0; a + 1 < args.Length; a++) if (args[a] == "--prefs") prefsFile = args[a + 1];
+		for (int a = 0; a + 1 < args.Length; a++)
+		{
+			if (args[a] == "--prefs") prefsFile = args[a + 1];
+			if (args[a] == "--server") Multiplayer.server = args[a + 1];
+		}
 		Start(prefsFile);
 		output.WriteLine("commands: click X Y, drag X1 Y1 X2 Y2, touch X Y, hold X Y N, key escape, type TEXT, frames N, screen, prefs, quit");
 		string line;

@@ -63,6 +63,8 @@ namespace UnityEngine
 
 		public Component GetComponent(string type) { return components.FirstOrDefault(c => c.GetType().Name == type); }
 
+		public T[] GetComponents<T>() where T : Component { return components.OfType<T>().ToArray(); }
+
 		public static GameObject Find(string name)
 		{
 			return Host.objects.FirstOrDefault(o => o.name == name && !o.destroyed && o.activeInHierarchy);

@@ -1477,6 +1477,13 @@ public class GUI_main_menu : MonoBehaviour {
 			}
 		}
 		
+		if(GUI.Button(MenuButtonMMORect,"",ButtonSkin)){
+		if(!rate){
+			offset_level_texture = 0;
+			MMOSelectMode = true;
+			}
+		}
+		
 		if(GUI.Button(MenuButtonENRect,"",ButtonSkin)){
 		if(!rate){
 			PlayerPrefs.SetInt("RU",0);
