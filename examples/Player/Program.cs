@@ -48,7 +48,7 @@ public static class Player
 
 	static void Touch(float x, float y, TouchPhase phase)
 	{
-		Input.touches.RemoveAll(t => true);
+		Input.touches.Clear();
 		Input.touches.Add(new Touch { position = new Vector2(x, Screen.height - y), phase = phase });
 	}
 

@@ -53,9 +53,8 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public bool loop;
-		public bool isPlaying;
 		public static List<string> played = new List<string>();
-		public void Play() { isPlaying = true; played.Add(clip ? clip.name : "none"); }
+		public void Play() { played.Add(clip ? clip.name : "none"); }
 	}
 
 	public class Rigidbody : Component
@@ -198,12 +197,10 @@ namespace UnityEngine
 	public static class GUI
 	{
 		public static List<string> drawn = new List<string>();
-		public static List<string> lastFrame = new List<string>();
 		static int control, hot = -1, focus = -1;
 
 		internal static void BeginFrame()
 		{
-			lastFrame = drawn;
 			drawn = new List<string>();
 			control = 0;
 			if (Input.buttonDown) hot = -1;

@@ -19,7 +19,7 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj, float t)
 		{
-			if (obj is not null) Host.Doom(obj is Component c && obj is not Behaviour ? c.gameObject : obj, t);
+			if (obj is not null) Host.Doom(obj, t);
 		}
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
@@ -78,6 +78,7 @@ namespace UnityEngine
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
 		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
+		internal Component Copy() { return (Component)MemberwiseClone(); }
 	}
 
 	public class Behaviour : Component
@@ -128,11 +129,7 @@ namespace UnityEngine
 			set { localRotation = parent is null ? value : Quaternion.Inverse(parent.rotation) * value; }
 		}
 
-		public Vector3 eulerAngles
-		{
-			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value.x, value.y, value.z); }
-		}
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
@@ -151,7 +148,6 @@ namespace UnityEngine
 		public static List<GameObject> objects = new List<GameObject>();
 		public static Func<string, bool> buildScene = name => false;
 		public static string loadedScene;
-		public static int frameCount;
 		static float fixedTime, frameTime;
 		static readonly List<(Object obj, float time)> doomed = new List<(Object, float)>();
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
@@ -215,15 +211,15 @@ namespace UnityEngine
 			copy.components.Clear();
 			foreach (Component c in original.components)
 			{
-				Component d = c is Transform ? copy.transform : (Component)c.MemberwiseCloneComponent();
+				Component d = c is Transform ? copy.transform : c.Copy();
 				d.gameObject = copy;
 				if (d is Renderer r) r.material = r.material.Copy();
 				if (d is MonoBehaviour m) m.started = false;
 				copy.components.Add(d);
 			}
+			if (parent is not null) copy.transform.parent = parent;
 			copy.transform.localPosition = original.transform.localPosition;
 			copy.transform.localRotation = original.transform.localRotation;
-			if (parent is not null) { copy.transform.parent = parent; copy.transform.localPosition = original.transform.localPosition; copy.transform.localRotation = original.transform.localRotation; }
 			foreach (Transform child in original.transform.children.ToList()) Clone(child.gameObject, copy.transform);
 			return copy;
 		}
@@ -259,17 +255,10 @@ namespace UnityEngine
 				if (d.obj is GameObject g) Remove(g);
 				else if (d.obj is Component c) { c.destroyed = true; c.gameObject.components.Remove(c); }
 			}
-			frameCount++;
 			Input.EndFrame();
 			string level = Application.pendingLevel;
 			Application.pendingLevel = null;
 			if (level is not null) Load(level);
 		}
-	}
-
-	static class CloneExtension
-	{
-		static readonly MethodInfo memberwise = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
-		internal static object MemberwiseCloneComponent(this Component c) { return memberwise.Invoke(c, null); }
 	}
 }
