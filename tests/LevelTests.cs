@@ -259,20 +259,26 @@ public class LevelTests
 		Assert.Equal(3, Game.Drawn("TextureStars").Count);
 	}
 
+	// the first target is hit off centre by "miss" units: 10, 8 or 7 points, then the second gets a 10
 	[Theory]
-	[InlineData(true, 1, 740)]
-	[InlineData(false, 0, 700)]
-	public void Victory_keys_by_mode_and_money_with_the_donate_bonus(bool arcade, int bonus, int money)
+	[InlineData(true, 1, 0f, 20, 3, 740)]
+	[InlineData(false, 0, 2f, 18, 2, 680)]
+	[InlineData(false, 0, 4f, 17, 1, 670)]
+	public void Victory_stars_by_score_keys_by_mode_and_money_with_the_donate_bonus(bool arcade, int bonus, float miss, int score, int stars, int money)
 	{
 		Game g = Play(1, arcade, "Tablet 2", "Bullet 2", "Bonus_donate_score " + bonus);
-		foreach (var t in new[] { (0f, 0f, 700f), (-40f, 10f, 690f) })
+		foreach (var t in new[] { (0f, miss, 700f), (-40f, 10f, 690f) })
 		{
 			if (arcade) g.Run(TestShot);
 			Bullseye(g, t.Item1, t.Item2, t.Item3);
 		}
+		Assert.Equal(score, Control.score);
 		Assert.Equal(money, Game.Pref("Money"));
-		Assert.Equal(arcade ? 1 : 0, Game.Pref("Star3"));
-		Assert.Equal(arcade ? 0 : 1, Game.Pref("StarSim3"));
+		for (int star = 1; star <= 3; star++)
+		{
+			Assert.Equal(arcade && star <= stars ? 1 : 0, Game.Pref("Star" + star));
+			Assert.Equal(!arcade && star <= stars ? 1 : 0, Game.Pref("StarSim" + star));
+		}
 		Assert.Equal(bonus == 0 ? 1f : 0f, GameObject.Find("AdMob").transform.position.x);
 	}
 
