@@ -208,10 +208,10 @@ namespace UnityEngine
 
 		static Vector2 Point(Vector3 screen) { return new Vector2(screen.x, Screen.height - screen.y); }
 
-		static bool Control(Rect position, bool claim)
+		static bool Control(Rect position)
 		{
 			int id = control++;
-			if (Input.buttonDown && claim && hot < 0 && position.Contains(Point(Input.pressPosition))) hot = id;
+			if (Input.buttonDown && hot < 0 && position.Contains(Point(Input.pressPosition))) hot = id;
 			if (!Input.buttonUp || hot != id) return false;
 			hot = -1;
 			return position.Contains(Point(Input.mousePosition));
@@ -235,19 +235,19 @@ namespace UnityEngine
 		public static bool Button(Rect position, string text, GUIStyle style)
 		{
 			drawn.Add("button \"" + text + "\" " + position);
-			return Control(position, true);
+			return Control(position);
 		}
 
 		public static bool Button(Rect position, Texture image, GUIStyle style)
 		{
 			drawn.Add("button " + Name(image) + " " + position);
-			return Control(position, true);
+			return Control(position);
 		}
 
 		public static string TextField(Rect position, string text)
 		{
 			int id = control;
-			Control(position, true);
+			Control(position);
 			if (Input.buttonDown) focus = position.Contains(Point(Input.pressPosition)) ? id : -1;
 			if (focus == id && Input.typed is not null) { text = Input.typed; Input.typed = null; }
 			drawn.Add("textfield \"" + text + "\" " + position);

@@ -173,10 +173,9 @@ namespace UnityEngine
 				.SelectMany(o => o.components.OfType<MonoBehaviour>().ToList()).Where(b => b.enabled && !b.destroyed && !b.gameObject.destroyed);
 		}
 
-		public static bool Load(string scene)
+		public static void Load(string scene)
 		{
-			if (!buildScene(scene)) { Debug.Log("scene " + scene + " is not built by this host; staying in " + loadedScene); return false; }
-			return true;
+			if (!buildScene(scene)) Debug.Log("scene " + scene + " is not built by this host; staying in " + loadedScene);
 		}
 
 		// Clears the scene before the host builds the next one.
