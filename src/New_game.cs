@@ -8,7 +8,7 @@ public class New_game : UnityEngine.MonoBehaviour {
     public UnityEngine.GameObject[] Collider_enabled;
     public UnityEngine.GameObject[] Level_for_enabled;
     public int bonus_bullet;
-    public int bullet;
+    public float bullet;
     public bool fl_mmo_game;
     public New_game() {
         Collider_enabled = new UnityEngine.GameObject[6];
@@ -162,7 +162,7 @@ public class New_game : UnityEngine.MonoBehaviour {
             script_control.Linear_offset.x = 0.3f;
             script_control.Linear_offset.y = 0.3f;
             script_control.angular_spread = 2;
-            bullet = (int)halfBullet;
+            bullet = halfBullet;
         } else if (weapon == 5) {
             Aim.GetComponent<UnityEngine.Renderer>().material.mainTexture = UnityEngine.Resources.Load("scope/5_scope") as UnityEngine.Texture;
             Table_Wind.GetComponent<UnityEngine.Renderer>().material.mainTexture = UnityEngine.Resources.Load("Wind_table/t_1") as UnityEngine.Texture;
@@ -194,7 +194,7 @@ public class New_game : UnityEngine.MonoBehaviour {
             script_control.Linear_offset.x = 0;
             script_control.Linear_offset.y = 0;
             script_control.angular_spread = 1000f;
-            bullet = (int)halfBullet;
+            bullet = halfBullet;
         } else if (weapon == 9) {
             Aim.GetComponent<UnityEngine.Renderer>().material.mainTexture = UnityEngine.Resources.Load("scope/9_scope") as UnityEngine.Texture;
             Table_Wind.GetComponent<UnityEngine.Renderer>().material.mainTexture = UnityEngine.Resources.Load("Wind_table/t_3") as UnityEngine.Texture;
@@ -204,7 +204,7 @@ public class New_game : UnityEngine.MonoBehaviour {
             script_control.angular_spread = 1000f;
             bullet = 2;
         }
-        script_control.count_fire = script_control.count_simple_target + script_control.RPG_target + bonus_bullet * bullet;
+        script_control.count_fire = script_control.count_simple_target + script_control.RPG_target + (int)(bonus_bullet * bullet);
         script_control.start_count_fire = script_control.count_fire;
         if (UnityEngine.PlayerPrefs.GetInt("ArcadeMod") == 1) {
             script_control.fl_test_shot_act = true;

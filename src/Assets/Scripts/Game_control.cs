@@ -172,7 +172,7 @@ public class Game_control : MonoBehaviour {
 			} else {
 				//не попали
 				Start_coord.x = Start_coord.x + (Random.Range(-Linear_offset.x, Linear_offset.x) + Random.Range(-4, 4 ));
-				Start_coord.y = Start_coord.y + (Random.Range(-Linear_offset.x, Linear_offset.x) + Random.Range(-4, 4 ));
+				Start_coord.y = Start_coord.y + (Random.Range(-Linear_offset.y, Linear_offset.y) + Random.Range(-4, 4 ));
 			}
 
 			ray = new Ray(Start_coord, Start_vector);

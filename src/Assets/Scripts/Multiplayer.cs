@@ -44,7 +44,10 @@ public class Multiplayer : MonoBehaviour {
 	public static TcpClient Connect () {
 		string[] address = server.Split(':');
 		TcpClient tcp = new TcpClient();
-		if (!tcp.ConnectAsync(address[0], int.Parse(address[1])).Wait(2000)) throw new IOException("no answer from " + server);
+		try {
+			if (!tcp.ConnectAsync(address[0], int.Parse(address[1])).Wait(2000)) throw new IOException("no answer from " + server);
+		}
+		catch { tcp.Close(); throw; }
 		return tcp;
 	}
 
