@@ -76,9 +76,9 @@ public class LevelTests
 	{
 		Play(1, false);
 		Assert.Equal(22, Control.count_fire);
+		Assert.False(Hud("test_shot_button").enabled);
 		Play(1, false, "CurWeapon 4");
 		Assert.Equal(7, Control.count_fire);
-		Assert.False(Hud("test_shot_button").enabled);
 		Play(1, true);
 		Assert.Equal(44, Control.count_fire);
 		Assert.Equal(1000f, Control.angular_spread);
