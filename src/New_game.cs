@@ -15,7 +15,6 @@ public class New_game : UnityEngine.MonoBehaviour {
         Level_for_enabled = new UnityEngine.GameObject[18];
     }
     public void Start() {
-        float halfBullet = 0.5f;
         script_control = (Game_control)UnityEngine.GameObject.Find("ScriptControl").GetComponent("Game_control");
         int level = UnityEngine.PlayerPrefs.GetInt("NextLevel");
         if (level == 1) {
@@ -162,7 +161,7 @@ public class New_game : UnityEngine.MonoBehaviour {
             script_control.Linear_offset.x = 0.3f;
             script_control.Linear_offset.y = 0.3f;
             script_control.angular_spread = 2;
-            bullet = halfBullet;
+            bullet = 0.5f;
         } else if (weapon == 5) {
             Aim.GetComponent<UnityEngine.Renderer>().material.mainTexture = UnityEngine.Resources.Load("scope/5_scope") as UnityEngine.Texture;
             Table_Wind.GetComponent<UnityEngine.Renderer>().material.mainTexture = UnityEngine.Resources.Load("Wind_table/t_1") as UnityEngine.Texture;
@@ -194,7 +193,7 @@ public class New_game : UnityEngine.MonoBehaviour {
             script_control.Linear_offset.x = 0;
             script_control.Linear_offset.y = 0;
             script_control.angular_spread = 1000f;
-            bullet = halfBullet;
+            bullet = 0.5f;
         } else if (weapon == 9) {
             Aim.GetComponent<UnityEngine.Renderer>().material.mainTexture = UnityEngine.Resources.Load("scope/9_scope") as UnityEngine.Texture;
             Table_Wind.GetComponent<UnityEngine.Renderer>().material.mainTexture = UnityEngine.Resources.Load("Wind_table/t_3") as UnityEngine.Texture;

@@ -15,7 +15,6 @@ public class Test_shot_control : UnityEngine.MonoBehaviour
 
 	public virtual void Start()
 	{
-		bool trueValue = true;
 		script_control = ((Game_control)GameObject.Find("ScriptControl").GetComponent("Game_control"));
 		if (!(table))
 		{
@@ -34,7 +33,7 @@ public class Test_shot_control : UnityEngine.MonoBehaviour
 		}
 		if (table)
 		{
-			if (PlayerPrefs.GetInt("ArcadeMod") == 1 || PlayerPrefs.GetInt("RU") == 0 && rus_table == trueValue)
+			if (PlayerPrefs.GetInt("ArcadeMod") == 1 || PlayerPrefs.GetInt("RU") == 0 && rus_table == true)
 			{
 				GetComponent<Renderer>().enabled = false;
 			}
@@ -50,10 +49,9 @@ public class Test_shot_control : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool trueValue = true;
 		if (!(table))
 		{
-			if (script_control.fl_test_shot_act == trueValue)
+			if (script_control.fl_test_shot_act == true)
 			{
 				GetComponent<Renderer>().material.mainTexture = textureTestShotButtonAct;
 			}

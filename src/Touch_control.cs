@@ -28,7 +28,6 @@ public class Touch_control : UnityEngine.MonoBehaviour
 
 	public virtual void Start()
 	{
-		bool trueValue = true;
 		script_control = ((Game_control)GameObject.Find("ScriptControl").GetComponent("Game_control"));
 		JoyRoundRect.width = Screen.height * 0.3f;
 		JoyRoundRect.height = JoyRoundRect.width;
@@ -40,7 +39,7 @@ public class Touch_control : UnityEngine.MonoBehaviour
 		JoyCoordStart.y = Screen.height * 0.85f;
 		JoyCoord.x = JoyCoordStart.x;
 		JoyCoord.y = JoyCoordStart.y;
-		if (fl_mmo_game == trueValue)
+		if (fl_mmo_game == true)
 		{
 			script_control.pils_count_mmo = PlayerPrefs.GetInt("Tablet");
 			if (script_control.pils_count_mmo > 6)
@@ -52,7 +51,6 @@ public class Touch_control : UnityEngine.MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool trueValue = true;
 		if (script_control.type_optic == 1)
 		{
 			int i = 0;
@@ -106,7 +104,7 @@ public class Touch_control : UnityEngine.MonoBehaviour
 				}
 				if (Input.GetTouch(i).phase == TouchPhase.Began && Input.GetTouch(i).position.y > Screen.height * 0.59f && Input.GetTouch(i).position.y < Screen.height * 0.8f && Input.GetTouch(i).position.x > Screen.width * 0.82f && Input.GetTouch(i).position.x < Screen.width * 1)
 				{
-					if (script_control.fl_test_shot_act == trueValue)
+					if (script_control.fl_test_shot_act == true)
 					{
 						script_control.fl_test_shot_act = false;
 					}

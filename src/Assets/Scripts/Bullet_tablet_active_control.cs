@@ -16,16 +16,15 @@ public class Bullet_tablet_active_control : MonoBehaviour {
 
  public virtual void  Update () {
 
-  bool state=true;
   if(tablet)
   {
-  if(script_control.fl_tablet_act==state) GetComponent<Renderer>().material.mainTexture = (Texture) textureTabletAct;
-  else GetComponent<Renderer>().material.mainTexture = (Texture) textureTablet;
+  if(script_control.fl_tablet_act==true) GetComponent<Renderer>().material.mainTexture = textureTabletAct;
+  else GetComponent<Renderer>().material.mainTexture = textureTablet;
   }
   else
   {
-  if(script_control.fl_bullet_act==state) GetComponent<Renderer>().material.mainTexture = (Texture) textureBulletAct;
-  else GetComponent<Renderer>().material.mainTexture = (Texture) textureBullet;
+  if(script_control.fl_bullet_act==true) GetComponent<Renderer>().material.mainTexture = textureBulletAct;
+  else GetComponent<Renderer>().material.mainTexture = textureBullet;
   }
  }
  public virtual void Main () {}

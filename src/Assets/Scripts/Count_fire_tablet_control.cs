@@ -17,8 +17,7 @@ public class Count_fire_tablet_control : MonoBehaviour {
 	
  public virtual void  Update () {
 
- bool state=true;   
- if(fire_simple_ind==state)
+ if(fire_simple_ind==true)
  {
  switch(number)
  {
@@ -33,7 +32,7 @@ public class Count_fire_tablet_control : MonoBehaviour {
   }
  }
 
- else if (tablet_ind==state)
+ else if (tablet_ind==true)
  {
  switch(number)
  {
@@ -49,7 +48,7 @@ public class Count_fire_tablet_control : MonoBehaviour {
   break;
   }
  }
-  else if (super_bullet_ind==state)
+  else if (super_bullet_ind==true)
  {
  switch(number)
  {

@@ -105,10 +105,9 @@ public class GUI_game : UnityEngine.MonoBehaviour
 	
 	public virtual void  FixedUpdate()
 	{
-		bool fl_true = true;
 		if (!(taim_after_end <= (float)0))
 		{
-			if (script_control.fl_end_game == fl_true)
+			if (script_control.fl_end_game == true)
 			{
 				taim_after_end -= UnityEngine.Time.fixedDeltaTime;
 			}
@@ -174,12 +173,11 @@ public class GUI_game : UnityEngine.MonoBehaviour
 	
 	public virtual void  OnGUI()
 	{
-		bool fl_true = true;
 		if (UnityEngine.Input.GetMouseButtonDown(0) && fl_download_window == true)
 		{
 			fl_download_window = false;
 		}
-		if (fl_download_window == fl_true)
+		if (fl_download_window == true)
 		{
 			UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), BlackTexture);
 			if (UnityEngine.PlayerPrefs.GetInt("ArcadeMod") == 1)
@@ -194,7 +192,7 @@ public class GUI_game : UnityEngine.MonoBehaviour
 		}
 		else
 		{
-			if (Multiplayer.fl_disconnect == fl_true && fl_mmo_game == fl_true)
+			if (Multiplayer.fl_disconnect == true && fl_mmo_game == true)
 			{
 				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), BlackTexture);
 				UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float) (((float) UnityEngine.Screen.width) / 2 - ((float) UnityEngine.Screen.width) / ((float) 4)), (float) (((float) UnityEngine.Screen.height) / 2 - ((float) UnityEngine.Screen.width) / ((float) 4)), (float) (((float) UnityEngine.Screen.width) / ((float) 2)), (float) (((float) UnityEngine.Screen.width) / ((float) 2))), TextureDisconnect);
@@ -209,7 +207,7 @@ public class GUI_game : UnityEngine.MonoBehaviour
 			}
 			else
 			{
-				if (Multiplayer.fl_server_busy == fl_true && fl_mmo_game == fl_true)
+				if (Multiplayer.fl_server_busy == true && fl_mmo_game == true)
 				{
 					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), BlackTexture);
 					UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float) (((float) UnityEngine.Screen.width) / 2 - ((float) UnityEngine.Screen.width) / ((float) 4)), (float) (((float) UnityEngine.Screen.height) / 2 - ((float) UnityEngine.Screen.width) / ((float) 4)), (float) (((float) UnityEngine.Screen.width) / ((float) 2)), (float) (((float) UnityEngine.Screen.width) / ((float) 2))), TextureServerBusy);
@@ -225,7 +223,7 @@ public class GUI_game : UnityEngine.MonoBehaviour
 				else
 				{
 					UnityEngine.Rect UV_number;
-					if (Multiplayer.status_mmo == 0 && fl_mmo_game == fl_true)
+					if (Multiplayer.status_mmo == 0 && fl_mmo_game == true)
 					{
 						UV_number = new UnityEngine.Rect();
 						float temp = (float)0;
@@ -293,10 +291,8 @@ public class GUI_game : UnityEngine.MonoBehaviour
 							if (script_control.type_optic == 1)
 							{
 								start_optic_position = target.transform.position;
-								int temp = (int)0;
-								UnityEngine.Vector3 start_optic_position_= target.transform.position;start_optic_position_.x = temp;target.transform.position = start_optic_position_;
-								int temp1 = (int)0;
-								UnityEngine.Vector3 start_optic_position_1= target.transform.position;start_optic_position_1.y = temp1;target.transform.position = start_optic_position_1;
+								UnityEngine.Vector3 optic_position = target.transform.position;optic_position.x = 0;target.transform.position = optic_position;
+								optic_position = target.transform.position;optic_position.y = 0;target.transform.position = optic_position;
 								script_control.type_optic = 0;
 							}
 							else
@@ -305,7 +301,7 @@ public class GUI_game : UnityEngine.MonoBehaviour
 								script_control.type_optic = 1;
 							}
 						}
-						if (script_control.fl_end_game == fl_true && fl_mmo_game == false)
+						if (script_control.fl_end_game == true && fl_mmo_game == false)
 						{
 							EndGameRect.width = ((float) UnityEngine.Screen.height) * 1.7777f;
 							EndGameRect.height = UnityEngine.Screen.height;
@@ -623,7 +619,7 @@ public class GUI_game : UnityEngine.MonoBehaviour
 								UV_number = new UnityEngine.Rect(number, 0, 0.1f, 1);
 								UnityEngine.GUI.DrawTextureWithTexCoords(NumberRect, TextureFont, UV_number, true);
 							}
-							if (script_control.fl_victory == fl_true)
+							if (script_control.fl_victory == true)
 							{
 								NumberRect.width = ((float) UnityEngine.Screen.height) * 0.11f;
 								NumberRect.height = NumberRect.width;
@@ -688,7 +684,7 @@ public class GUI_game : UnityEngine.MonoBehaviour
 								}
 							}
 						}
-						if (script_control.fl_end_game == fl_true && fl_mmo_game == fl_true)
+						if (script_control.fl_end_game == true && fl_mmo_game == true)
 						{
 							EndGameRect.width = ((float) UnityEngine.Screen.height) * 1.7777f;
 							EndGameRect.height = UnityEngine.Screen.height;

@@ -38,7 +38,6 @@ public partial class MMO_new_game : MonoBehaviour
 
     public void Update()
     {
-        var f_0_5 = 0.5f;
         if (!fl_game_loaded && Multiplayer.map_number != 0)
         {
             fl_game_loaded = true;
@@ -545,7 +544,7 @@ public partial class MMO_new_game : MonoBehaviour
                 script_control.Linear_offset.x = 0.3f;
                 script_control.Linear_offset.y = 0.3f;
                 script_control.angular_spread = 2;
-                bullet = (int) f_0_5;
+                bullet = (int) 0.5f;
             }
             else if (temp_CurWeapon == 5)
             {
@@ -593,7 +592,7 @@ public partial class MMO_new_game : MonoBehaviour
                 script_control.Linear_offset.x = 0;
                 script_control.Linear_offset.y = 0;
                 script_control.angular_spread = 1000;
-                bullet = (int) f_0_5;
+                bullet = (int) 0.5f;
             }
             else if (temp_CurWeapon == 9)
             {

@@ -15,9 +15,8 @@ public class Move_Target : MonoBehaviour {
     public void Start() {}
 
     public void Update() {
-        bool OK = true;
         taim_rev += Time.deltaTime;
-        if (pause == OK) {
+        if (pause == true) {
             taim_pause += Time.deltaTime;
             if (taim_pause > taim_pause_mission) {
                 pause = false;
@@ -26,7 +25,7 @@ public class Move_Target : MonoBehaviour {
             }
         } else {
             if (taim_rev > taim_rev_mission) {
-                if (left == OK) {
+                if (left == true) {
                     left = false;
                 } else {
                     left = true;
