@@ -42,8 +42,8 @@ public partial class MMO_new_game : MonoBehaviour
         {
             fl_game_loaded = true;
             PlayerPrefs.SetInt("NextLevel", Multiplayer.map_number);
-            int temp_NextLevel = PlayerPrefs.GetInt("NextLevel");
-            if (temp_NextLevel == 1)
+            int level = PlayerPrefs.GetInt("NextLevel");
+            if (level == 1)
             {
                 Base.GetComponent<Renderer>().material.mainTexture =
                     Resources.Load("levels/level_01_1024_P1") as Texture;
@@ -68,7 +68,7 @@ public partial class MMO_new_game : MonoBehaviour
                 bonus_bullet = 10;
                 script_control.complexity = 1.0f;
             }
-            else if (temp_NextLevel == 2)
+            else if (level == 2)
             {
                 Base.GetComponent<Renderer>().material.mainTexture =
                     Resources.Load("levels/level_01_1024_P1") as Texture;
@@ -93,7 +93,7 @@ public partial class MMO_new_game : MonoBehaviour
                 bonus_bullet = 6;
                 script_control.complexity = 1.0f;
             }
-            else if (temp_NextLevel == 3)
+            else if (level == 3)
             {
                 Base.GetComponent<Renderer>().material.mainTexture =
                     Resources.Load("levels/level_01_1024_P1") as Texture;
@@ -118,7 +118,7 @@ public partial class MMO_new_game : MonoBehaviour
                 bonus_bullet = 2;
                 script_control.complexity = 1.0f;
             }
-            else if (temp_NextLevel == 4)
+            else if (level == 4)
             {
                 Base.GetComponent<Renderer>().material.mainTexture =
                     Resources.Load("levels/level_02_1024_P1") as Texture;
@@ -143,7 +143,7 @@ public partial class MMO_new_game : MonoBehaviour
                 bonus_bullet = 6;
                 script_control.complexity = 1.25f;
             }
-            else if (temp_NextLevel == 5)
+            else if (level == 5)
             {
                 Base.GetComponent<Renderer>().material.mainTexture =
                     Resources.Load("levels/level_02_1024_P1") as Texture;
@@ -168,7 +168,7 @@ public partial class MMO_new_game : MonoBehaviour
                 bonus_bullet = 2;
                 script_control.complexity = 1.25f;
             }
-            else if (temp_NextLevel == 6)
+            else if (level == 6)
             {
                 Base.GetComponent<Renderer>().material.mainTexture =
                     Resources.Load("levels/level_02_1024_P1") as Texture;
@@ -193,7 +193,7 @@ public partial class MMO_new_game : MonoBehaviour
                 bonus_bullet = 0;
                 script_control.complexity = 1.25f;
             }
-            else if (temp_NextLevel == 7)
+            else if (level == 7)
             {
                 Base.GetComponent<Renderer>().material.mainTexture =
                     Resources.Load("levels/level_03_1024_P1") as Texture;
@@ -218,7 +218,7 @@ public partial class MMO_new_game : MonoBehaviour
                 bonus_bullet = 6;
                 script_control.complexity = 1.5f;
             }
-            else if (temp_NextLevel == 8)
+            else if (level == 8)
             {
                 Base.GetComponent<Renderer>().material.mainTexture =
                     Resources.Load("levels/level_03_1024_P1") as Texture;
@@ -243,7 +243,7 @@ public partial class MMO_new_game : MonoBehaviour
                 bonus_bullet = 4;
                 script_control.complexity = 1.5f;
             }
-            else if (temp_NextLevel == 9)
+            else if (level == 9)
             {
                 Base.GetComponent<Renderer>().material.mainTexture =
                     Resources.Load("levels/level_03_1024_P1") as Texture;
@@ -268,7 +268,7 @@ public partial class MMO_new_game : MonoBehaviour
                 bonus_bullet = 2;
                 script_control.complexity = 1.5f;
             }
-            else if (temp_NextLevel == 10)
+            else if (level == 10)
             {
                 Base.GetComponent<Renderer>().material.mainTexture =
                     Resources.Load("levels/level_04_1024_P1") as Texture;
@@ -293,7 +293,7 @@ public partial class MMO_new_game : MonoBehaviour
                 bonus_bullet = 4;
                 script_control.complexity = 1.75f;
             }
-            else if (temp_NextLevel == 11)
+            else if (level == 11)
             {
                 Base.GetComponent<Renderer>().material.mainTexture =
                     Resources.Load("levels/level_04_1024_P1") as Texture;
@@ -318,7 +318,7 @@ public partial class MMO_new_game : MonoBehaviour
                 bonus_bullet = 2;
                 script_control.complexity = 1.75f;
             }
-            else if (temp_NextLevel == 12)
+            else if (level == 12)
             {
                 Base.GetComponent<Renderer>().material.mainTexture =
                     Resources.Load("levels/level_04_1024_P1") as Texture;
@@ -343,7 +343,7 @@ public partial class MMO_new_game : MonoBehaviour
                 bonus_bullet = 0;
                 script_control.complexity = 1.75f;
             }
-            else if (temp_NextLevel == 13)
+            else if (level == 13)
             {
                 Base.GetComponent<Renderer>().material.mainTexture =
                     Resources.Load("levels/level_05_1024_P1") as Texture;
@@ -368,7 +368,7 @@ public partial class MMO_new_game : MonoBehaviour
                 bonus_bullet = 2;
                 script_control.complexity = 2.0f;
             }
-            else if (temp_NextLevel == 14)
+            else if (level == 14)
             {
                 Base.GetComponent<Renderer>().material.mainTexture =
                     Resources.Load("levels/level_05_1024_P1") as Texture;
@@ -393,7 +393,7 @@ public partial class MMO_new_game : MonoBehaviour
                 bonus_bullet = 2;
                 script_control.complexity = 2.0f;
             }
-            else if (temp_NextLevel == 15)
+            else if (level == 15)
             {
                 Base.GetComponent<Renderer>().material.mainTexture =
                     Resources.Load("levels/level_05_1024_P1") as Texture;
@@ -418,7 +418,7 @@ public partial class MMO_new_game : MonoBehaviour
                 bonus_bullet = 0;
                 script_control.complexity = 2.0f;
             }
-            else if (temp_NextLevel == 16)
+            else if (level == 16)
             {
                 Base.GetComponent<Renderer>().material.mainTexture =
                     Resources.Load("levels/level_06_1024_P1") as Texture;
@@ -443,7 +443,7 @@ public partial class MMO_new_game : MonoBehaviour
                 bonus_bullet = 0;
                 script_control.complexity = 2.25f;
             }
-            else if (temp_NextLevel == 17)
+            else if (level == 17)
             {
                 Base.GetComponent<Renderer>().material.mainTexture =
                     Resources.Load("levels/level_06_1024_P1") as Texture;
@@ -468,7 +468,7 @@ public partial class MMO_new_game : MonoBehaviour
                 bonus_bullet = 0;
                 script_control.complexity = 2.25f;
             }
-            else if (temp_NextLevel == 18)
+            else if (level == 18)
             {
                 Base.GetComponent<Renderer>().material.mainTexture =
                     Resources.Load("levels/level_06_1024_P1") as Texture;
@@ -497,8 +497,8 @@ public partial class MMO_new_game : MonoBehaviour
                 script_control.count_simple_target + script_control.RPG_target;
             script_control.start_RPG_target = script_control.RPG_target;
             script_control.start_simple_target = script_control.count_simple_target;
-            int temp_CurWeapon = PlayerPrefs.GetInt("CurWeapon");
-            if (temp_CurWeapon == 1)
+            int weapon = PlayerPrefs.GetInt("CurWeapon");
+            if (weapon == 1)
             {
                 Aim.GetComponent<Renderer>().material.mainTexture =
                     Resources.Load("scope/1_scope") as Texture;
@@ -510,7 +510,7 @@ public partial class MMO_new_game : MonoBehaviour
                 script_control.angular_spread = 0.6f;
                 bullet = 1;
             }
-            else if (temp_CurWeapon == 2)
+            else if (weapon == 2)
             {
                 Aim.GetComponent<Renderer>().material.mainTexture =
                     Resources.Load("scope/2_scope") as Texture;
@@ -522,7 +522,7 @@ public partial class MMO_new_game : MonoBehaviour
                 script_control.angular_spread = 0.5f;
                 bullet = 2;
             }
-            else if (temp_CurWeapon == 3)
+            else if (weapon == 3)
             {
                 Aim.GetComponent<Renderer>().material.mainTexture =
                     Resources.Load("scope/3_scope") as Texture;
@@ -534,7 +534,7 @@ public partial class MMO_new_game : MonoBehaviour
                 script_control.angular_spread = 8;
                 bullet = 0;
             }
-            else if (temp_CurWeapon == 4)
+            else if (weapon == 4)
             {
                 Aim.GetComponent<Renderer>().material.mainTexture =
                     Resources.Load("scope/4_scope") as Texture;
@@ -546,7 +546,7 @@ public partial class MMO_new_game : MonoBehaviour
                 script_control.angular_spread = 2;
                 bullet = (int) 0.5f;
             }
-            else if (temp_CurWeapon == 5)
+            else if (weapon == 5)
             {
                 Aim.GetComponent<Renderer>().material.mainTexture =
                     Resources.Load("scope/5_scope") as Texture;
@@ -558,7 +558,7 @@ public partial class MMO_new_game : MonoBehaviour
                 script_control.angular_spread = 9;
                 bullet = 0;
             }
-            else if (temp_CurWeapon == 6)
+            else if (weapon == 6)
             {
                 Aim.GetComponent<Renderer>().material.mainTexture =
                     Resources.Load("scope/6_scope") as Texture;
@@ -570,7 +570,7 @@ public partial class MMO_new_game : MonoBehaviour
                 script_control.angular_spread = 1.0f;
                 bullet = 2;
             }
-            else if (temp_CurWeapon == 7)
+            else if (weapon == 7)
             {
                 Aim.GetComponent<Renderer>().material.mainTexture =
                     Resources.Load("scope/7_scope") as Texture;
@@ -582,7 +582,7 @@ public partial class MMO_new_game : MonoBehaviour
                 script_control.angular_spread = 5.5f;
                 bullet = 1;
             }
-            else if (temp_CurWeapon == 8)
+            else if (weapon == 8)
             {
                 Aim.GetComponent<Renderer>().material.mainTexture =
                     Resources.Load("scope/8_scope") as Texture;
@@ -594,7 +594,7 @@ public partial class MMO_new_game : MonoBehaviour
                 script_control.angular_spread = 1000;
                 bullet = (int) 0.5f;
             }
-            else if (temp_CurWeapon == 9)
+            else if (weapon == 9)
             {
                 Aim.GetComponent<Renderer>().material.mainTexture =
                     Resources.Load("scope/9_scope") as Texture;
