@@ -74,9 +74,9 @@ public class Game_control : MonoBehaviour {
 		Angular_offset.x=0;
 		Angular_offset.y=0;
 		if (Screen.height == 768 && Screen.width == 1024 || Screen.height == 1536 && Screen.width == 2048) {
-			GameObject.Find ("GUICamera_ring").GetComponent ("Camera").GetComponent<Camera> ().orthographicSize = 210;
-			GameObject.Find ("GUICamera2").GetComponent ("Camera").GetComponent<Camera> ().orthographicSize = 210;
-			GameObject.Find ("GUICamera").GetComponent ("Camera").GetComponent<Camera> ().rect = new Rect(0,0.057f,1,0.85f);
+			GameObject.Find ("GUICamera_ring").GetComponent<Camera>().orthographicSize = 210;
+			GameObject.Find ("GUICamera2").GetComponent<Camera>().orthographicSize = 210;
+			GameObject.Find ("GUICamera").GetComponent<Camera>().rect = new Rect(0,0.057f,1,0.85f);
 		}
 
 		Dictionary<string, object> parametrs = new Dictionary<string, object> ();
@@ -92,32 +92,32 @@ public class Game_control : MonoBehaviour {
 
 	void Update(){
 		if (type_optic == 0) {
-			Camera.main.GetComponent<Camera>().fov = 21;
+			Camera.main.fov = 21;
 
 			Camera.main.orthographicSize+=((150-Camera.main.orthographicSize)/10.0f);
 
-			Rect cam_rect = Camera.main.GetComponent<Camera>().rect;
+			Rect cam_rect = Camera.main.rect;
 			cam_rect.y = 0;
 			cam_rect.height = 1;
-			Camera.main.GetComponent<Camera>().rect = cam_rect;
+			Camera.main.rect = cam_rect;
 			
-			GameObject.Find ("GUICamera").GetComponent("Camera").GetComponent<Camera>().enabled=false;
-			GameObject.Find ("GUICamera2").GetComponent("Camera").GetComponent<Camera>().enabled=true;
-			GameObject.Find ("GUICamera_ring").GetComponent("Camera").GetComponent<Camera>().enabled=false;
+			GameObject.Find ("GUICamera").GetComponent<Camera>().enabled=false;
+			GameObject.Find ("GUICamera2").GetComponent<Camera>().enabled=true;
+			GameObject.Find ("GUICamera_ring").GetComponent<Camera>().enabled=false;
 		
 		} else {
-			Camera.main.GetComponent<Camera>().fov = 5;
+			Camera.main.fov = 5;
 					
 			Camera.main.orthographicSize+=((40-Camera.main.orthographicSize)/10.0f);
 			
-			Rect cam_rect = Camera.main.GetComponent<Camera>().rect;
+			Rect cam_rect = Camera.main.rect;
 			cam_rect.y=-0.22f;
 			cam_rect.height=1;
-			Camera.main.GetComponent<Camera>().rect = cam_rect;
+			Camera.main.rect = cam_rect;
 			
-			GameObject.Find ("GUICamera").GetComponent("Camera").GetComponent<Camera>().enabled=true;
-			GameObject.Find ("GUICamera2").GetComponent("Camera").GetComponent<Camera>().enabled=false;
-			GameObject.Find ("GUICamera_ring").GetComponent("Camera").GetComponent<Camera>().enabled=true;
+			GameObject.Find ("GUICamera").GetComponent<Camera>().enabled=true;
+			GameObject.Find ("GUICamera2").GetComponent<Camera>().enabled=false;
+			GameObject.Find ("GUICamera_ring").GetComponent<Camera>().enabled=true;
 		}
 	
 
