@@ -239,10 +239,10 @@ public class GUI_game : UnityEngine.MonoBehaviour
 						MenuScore2Rect.y = ((float) UnityEngine.Screen.height) / 2 + UnityEngine.Screen.width * 0.045f;
 						if (!(Multiplayer.taim_no_start_game <= 0))
 						{
-							temp = ((60 - (int) Multiplayer.taim_no_start_game) - (60 - (int) Multiplayer.taim_no_start_game) % 10) / 10 * 0.1f - 0.005f;
+							temp = ((taim_wait_connect - (int) Multiplayer.taim_no_start_game) - (taim_wait_connect - (int) Multiplayer.taim_no_start_game) % 10) / 10 * 0.1f - 0.005f;
 							UV_number = new UnityEngine.Rect(temp, 0, 0.1f, 1);
 							UnityEngine.GUI.DrawTextureWithTexCoords(MenuScore1Rect, TextureFont, UV_number, true);
-							temp = ((60 - (int) Multiplayer.taim_no_start_game) % 10) * 0.1f - 0.003f;
+							temp = ((taim_wait_connect - (int) Multiplayer.taim_no_start_game) % 10) * 0.1f - 0.003f;
 							UV_number = new UnityEngine.Rect(temp, 0, 0.1f, 1);
 							UnityEngine.GUI.DrawTextureWithTexCoords(MenuScore2Rect, TextureFont, UV_number, true);
 						}
