@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 8 to 14: a wave picked in the menu loads the level scene as the example builds it; the player
+// A wave picked in the menu loads the level scene as the example builds it; the player
 // plays it with touches (1280x720 screen, top-left pixels).
 public class LevelTests
 {

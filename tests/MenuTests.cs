@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 6: the Menu scene (GUI_main_menu and the purchase handler) on a 1280x720 screen.
+// The Menu scene (GUI_main_menu and the purchase handler) on a 1280x720 screen.
 public class MenuTests
 {
 	const string Start = Game.Start, Store = Game.Store, RU = Game.RU, EN = Game.EN, Exit = Game.Exit;

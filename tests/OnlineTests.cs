@@ -5,7 +5,7 @@ using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
-// Jobs 7 and 15 to 18: the online menu and MMO_quick_game against the server stand-in, started here on a
+// The online menu and MMO_quick_game against the server stand-in, started here on a
 // free loopback port; the second player is a connection that the test drives with the server's lines.
 public class OnlineTests : IDisposable
 {
